@@ -1,0 +1,89 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+public class Questy : MonoBehaviour {
+	//deklaracja zmiennych
+	public Boat mainScript;
+	public Text QuestTop;
+	public Text QuestMiddle;
+	public Text QuestBottom;
+
+	public static int Xp;
+	public static int level;
+	private float multiplier;
+	private string xpKey = "xp";
+	private string levelKey = "level";
+	private string questTopKey = "QuestTop";
+	private string questModdleKey = "QuestMiddle";
+	private string questBottomKey = "QuestBottom";
+
+	/// <summary>
+	/// These read Boat's statics once, when the component is created. updateQuests refreshes them.
+	/// </summary>
+	private int total = Boat.totalScore ;
+	private int high = Boat.Highscore;
+	private int targetTotalScore;
+	private int targerHighScore;
+	private int i;
+	private string iKey = "i";
+
+	// Use this for initialization
+	void Start () 
+	{
+		// The multiplier is read from the level key and defaults to 1 when nothing is saved.
+		multiplier = PlayerPrefs.GetInt (levelKey, 1);
+		i = PlayerPrefs.GetInt (iKey, 1);
+		Xp = PlayerPrefs.GetInt (xpKey, 1);
+		// With no saved level, level keeps its current static value.
+		level = PlayerPrefs.GetInt (levelKey, level);
+		QuestTop.text = PlayerPrefs.GetString (questTopKey);
+		QuestMiddle.text = PlayerPrefs.GetString (questModdleKey);
+		QuestBottom.text = PlayerPrefs.GetString (questBottomKey);
+
+	}
+
+
+	private void GenerateNewQuest()
+	{
+		// The integer overload of Random.Range excludes the upper bound, so i falls in 0..9. Only
+		// 1, 2 and 3 are handled in updateQuests.
+		i=Random.Range(0,10);
+		PlayerPrefs.SetInt (iKey, i);
+
+	}
+
+	public void updateQuests()
+	{
+		total = Boat.totalScore ;
+		high = Boat.Highscore;
+		if (i==1){
+			QuestTop.text = "reach " + targetTotalScore + " total score";
+			if (targetTotalScore>total){
+				GenerateNewQuest();
+
+			}
+		}
+		if (i == 2){
+			QuestTop.text = "reach " + targerHighScore + " highscore";
+			if (high > targerHighScore){
+				GenerateNewQuest();
+			}	
+		}
+		if (i==3) {
+
+			PlayerPrefs.SetInt (xpKey, Xp);
+
+		}
+
+				// These are written whatever the quest index is. Save flushes PlayerPrefs to
+				// storage.
+				PlayerPrefs.SetInt (levelKey, level);
+				PlayerPrefs.SetString (questTopKey, QuestTop.text);
+				PlayerPrefs.SetString (questModdleKey, QuestMiddle.text);
+				PlayerPrefs.SetString (questBottomKey, QuestBottom.text);
+				PlayerPrefs.Save ();
+			
+	}
+
+}
