@@ -482,7 +482,7 @@ public class Boat : MonoBehaviour
             {
                 if (canDie)
                 {
-                    Destroy(other);
+                    Destroy(other.gameObject);
                     Instantiate(disapareParticle, other.transform.position, Quaternion.Euler(-90, 0, 0));
                 }
                 else
