@@ -65,19 +65,22 @@ public static class Program
         return Activator.CreateInstance(type);
     }
 
-    // What the screen and the speakers show: objects, canvases, images, texts, animators, music.
+    // What the screen and the speakers show: objects and where they are, canvases, images, texts,
+    // animators, cameras, music.
     static Dictionary<object, string> Screen()
     {
         var shown = new Dictionary<object, string> { ["time"] = "time scale " + Time.timeScale };
         foreach (var go in SceneManager.GetActiveScene().GetRootGameObjects())
         {
             shown[go] = go.name + (go.activeSelf ? " shown" : " hidden");
+            shown[go.transform] = go.name + " at " + go.transform.position;
             foreach (var c in go.GetComponents<Behaviour>())
             {
                 string on = c.enabled ? " on" : " off";
                 if (c is Text text) shown[c] = go.name + ": \"" + text.text + "\"" + (c.enabled ? "" : " (hidden)");
                 else if (c is Canvas || c is Image) shown[c] = go.name + " " + c.GetType().Name.ToLower() + on;
                 else if (c is Animator animator) shown[c] = go.name + " animator" + on + (animator.state == null ? "" : ", playing " + animator.state);
+                else if (c is Camera camera) shown[c] = go.name + " field of view " + camera.fieldOfView.ToString("0.0");
                 else if (c is AudioSource audio) shown[c] = go.name + " music " + audio.clip?.name + (audio.isPlaying ? " playing" : " paused");
             }
         }
