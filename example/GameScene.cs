@@ -1,6 +1,7 @@
 // The game scene, built as the Unity editor would build it: the project's own components with
 // their fields wired, and blank placeholder objects where the art would be. Inactive objects
 // serve as prefabs.
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -93,13 +94,14 @@ public static class GameScene
         return thing;
     }
 
-    // The active object of that name, or its clone.
-    public static GameObject Find(string name)
+    // The active objects of that name, or clones of it.
+    public static IEnumerable<GameObject> Named(string name)
     {
         return SceneManager.GetActiveScene().GetRootGameObjects()
-            .FirstOrDefault(o => o.activeSelf && (o.name == name || o.name == name + "(Clone)"))
-            ?? throw new System.ArgumentException("no object " + name);
+            .Where(o => o.activeSelf && (o.name == name || o.name == name + "(Clone)"));
     }
+
+    public static GameObject Find(string name) => Named(name).FirstOrDefault() ?? throw new System.ArgumentException("no object " + name);
 
     static GameObject Make(string name, Vector3 position = default)
     {

@@ -47,8 +47,7 @@ public static class Program
         }
         else
         {
-            var (script, method) = SceneManager.GetActiveScene().GetRootGameObjects()
-                .Where(o => o.activeSelf && (o.name == words[0] || o.name == words[0] + "(Clone)"))
+            var (script, method) = GameScene.Named(words[0])
                 .SelectMany(o => o.GetComponents<MonoBehaviour>())
                 .Select(c => (c, c.GetType().GetMethod(words[1])))
                 .FirstOrDefault(p => p.Item2 != null);

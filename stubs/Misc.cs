@@ -50,9 +50,8 @@ namespace UnityEngine.UI
 {
     public class Graphic : Behaviour
     {
-        public float alpha = 1f;
-        // No fading here: the graphic takes the alpha that it fades to.
-        public void CrossFadeAlpha(float alpha, float duration, bool ignoreTimeScale) => this.alpha = alpha;
+        // Nothing is drawn here, so there is nothing to fade.
+        public void CrossFadeAlpha(float alpha, float duration, bool ignoreTimeScale) { }
     }
 
     public class Text : Graphic

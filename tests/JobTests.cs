@@ -42,8 +42,7 @@ public class JobTests
         boat = Get<Boat>("Boat");
     }
 
-    static T Get<T>(string name) => SceneManager.GetActiveScene().GetRootGameObjects()
-        .Where(o => o.activeSelf && o.name.Replace("(Clone)", "") == name).Select(o => o.GetComponent<T>()).First(c => c != null);
+    static T Get<T>(string name) => GameScene.Named(name).Select(o => o.GetComponent<T>()).First(c => c != null);
     static string Text(string name) => Get<Text>(name).text;
     static bool On(string name) => Get<Behaviour>(name).enabled;
     static bool Shown(string name) => SceneManager.GetActiveScene().GetRootGameObjects().First(o => o.name == name).activeSelf;
