@@ -177,7 +177,7 @@ public class Boat : MonoBehaviour
             PlayerPrefs.Save();
            
             UnityEngine.SceneManagement.SceneManager.LoadScene(UnityEngine.SceneManagement.SceneManager.GetActiveScene().buildIndex);
-            int n = Random.Range(0, 5);
+            int n = Random.Range(0, 6);
             if (n == 5)
                 Advertisement.Show("rewardedVideo");
             Time.timeScale = 1f;
@@ -196,6 +196,7 @@ public class Boat : MonoBehaviour
             
             totalText.text = "Total: " + totalScore;
             PlayerPrefs.SetInt(totalScoreKey, totalScore);
+            PlayerPrefs.SetInt(highscoreKey, Highscore);
             PlayerPrefs.Save();
           
             Time.timeScale = 1f;
@@ -455,7 +456,7 @@ public class Boat : MonoBehaviour
         if (System.DateTime.Now.Day > day)
         {
             hour = System.DateTime.Now.Hour;
-            minute = System.DateTime.Now.Hour;
+            minute = System.DateTime.Now.Minute;
             second = System.DateTime.Now.Second;
 
         }
@@ -526,6 +527,7 @@ public class Boat : MonoBehaviour
         if (other.tag == "Coin")
         {
            coins ++;
+            PlayerPrefs.SetInt(coinsKey, coins);
             score += 5;
             other.gameObject.SetActive(false);
             Instantiate(coinParticle,other.transform.position,Quaternion.Euler(-90,0,0));

@@ -27,6 +27,8 @@ public class Questy : MonoBehaviour {
 	private int targerHighScore;
 	private int i;
 	private string iKey = "i";
+	private string targetTotalScoreKey = "targetTotalScore";
+	private string targerHighScoreKey = "targetHighScore";
 
 	// Use this for initialization
 	void Start () 
@@ -40,16 +42,22 @@ public class Questy : MonoBehaviour {
 		QuestTop.text = PlayerPrefs.GetString (questTopKey);
 		QuestMiddle.text = PlayerPrefs.GetString (questModdleKey);
 		QuestBottom.text = PlayerPrefs.GetString (questBottomKey);
+		targetTotalScore = PlayerPrefs.GetInt (targetTotalScoreKey, 100);
+		targerHighScore = PlayerPrefs.GetInt (targerHighScoreKey, 10);
 
 	}
 
 
 	private void GenerateNewQuest()
 	{
-		// The integer overload of Random.Range excludes the upper bound, so i falls in 0..9. Only
-		// 1, 2 and 3 are handled in updateQuests.
-		i=Random.Range(0,10);
+		// The integer overload of Random.Range excludes the upper bound, so i falls in 1..3, the
+		// quests handled in updateQuests. The targets lie ahead of the current scores.
+		i=Random.Range(1,4);
 		PlayerPrefs.SetInt (iKey, i);
+		targetTotalScore = total + 100;
+		targerHighScore = high + 10;
+		PlayerPrefs.SetInt (targetTotalScoreKey, targetTotalScore);
+		PlayerPrefs.SetInt (targerHighScoreKey, targerHighScore);
 
 	}
 
@@ -59,7 +67,7 @@ public class Questy : MonoBehaviour {
 		high = Boat.Highscore;
 		if (i==1){
 			QuestTop.text = "reach " + targetTotalScore + " total score";
-			if (targetTotalScore>total){
+			if (total>=targetTotalScore){
 				GenerateNewQuest();
 
 			}

@@ -9,6 +9,7 @@ public class Shop : MonoBehaviour
         if (ID == 1)
         {
             anim.enabled = true;
+            end = false;
         }
     }
     bool end;

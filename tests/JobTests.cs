@@ -204,6 +204,8 @@ public class JobTests
         Assert.True(!coin.activeSelf && Clones("coinParticle") == 1);
         GameScene.Hit("Piranha");
         Assert.Equal("Score : 5", Text("endScore"));
+        Reload();
+        Assert.Equal(1, PlayerPrefs.GetInt("coins"));
     }
 
     [Fact]
@@ -256,6 +258,20 @@ public class JobTests
         Host.Frame();
         Assert.NotSame(old, Get<Boat>("Boat"));
         Assert.Equal("Total:  14", Text("totalText"));
+        Assert.Contains(Enumerable.Range(0, 30), seed =>
+        {
+            Random.InitState(seed);
+            old.Buttons(10);
+            return log.ToString().Contains("Ad shown: rewardedVideo");
+        });
+
+        Open(0, 1);
+        boat.Buttons(1);
+        Points(2);
+        boat.Buttons(7);
+        boat.Buttons(11);
+        Host.Frame();
+        Assert.Equal("Highscore:2", Text("tHighscore"));
     }
 
     [Fact]
@@ -352,6 +368,9 @@ public class JobTests
         Assert.True(shop.anim.enabled);
         Frames(1);
         Assert.False(shop.anim.enabled);
+        shop.Buttons(1);
+        Frames(1);
+        Assert.True(shop.anim.enabled);
     }
 
     [Fact]
@@ -370,18 +389,22 @@ public class JobTests
     [Fact]
     public void Quests_load_and_save()
     {
-        Open(0, 5);
-        PlayerPrefs.SetInt("i", 2);
+        Open(0, 5, 120);
+        PlayerPrefs.SetInt("i", 1);
         PlayerPrefs.SetInt("level", 3);
         PlayerPrefs.SetString("QuestMiddle", "paddle");
         Reload();
         Assert.Equal((3, 1), (Questy.level, Questy.Xp));
         Assert.Equal("paddle", Text("QuestMiddle"));
-        Random.InitState(0);
+        Random.InitState(5);
         Get<Questy>("Questy").updateQuests();
-        Assert.Equal("reach 0 highscore", Text("QuestTop"));
-        Assert.Equal("reach 0 highscore", PlayerPrefs.GetString("QuestTop"));
-        Assert.NotEqual(2, PlayerPrefs.GetInt("i"));
+        Assert.Equal("reach 15 highscore", Text("QuestTop"));
+        Assert.Equal("reach 15 highscore", PlayerPrefs.GetString("QuestTop"));
+        Assert.Equal(2, PlayerPrefs.GetInt("i"));
+        Reload();
+        Get<Questy>("Questy").updateQuests();
+        Assert.Equal("reach 15 highscore", Text("QuestTop"));
+        Assert.Equal(2, PlayerPrefs.GetInt("i"));
     }
 
     [Fact]
