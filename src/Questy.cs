@@ -15,7 +15,7 @@ public class Questy : MonoBehaviour {
 	private string xpKey = "xp";
 	private string levelKey = "level";
 	private string questTopKey = "QuestTop";
-	private string questModdleKey = "QuestMiddle";
+	private string questMiddleKey = "QuestMiddle";
 	private string questBottomKey = "QuestBottom";
 
 	/// <summary>
@@ -24,11 +24,11 @@ public class Questy : MonoBehaviour {
 	private int total = Boat.totalScore ;
 	private int high = Boat.Highscore;
 	private int targetTotalScore;
-	private int targerHighScore;
+	private int targetHighScore;
 	private int i;
 	private string iKey = "i";
 	private string targetTotalScoreKey = "targetTotalScore";
-	private string targerHighScoreKey = "targetHighScore";
+	private string targetHighScoreKey = "targetHighScore";
 
 	// Use this for initialization
 	void Start () 
@@ -40,10 +40,10 @@ public class Questy : MonoBehaviour {
 		// With no saved level, level keeps its current static value.
 		level = PlayerPrefs.GetInt (levelKey, level);
 		QuestTop.text = PlayerPrefs.GetString (questTopKey);
-		QuestMiddle.text = PlayerPrefs.GetString (questModdleKey);
+		QuestMiddle.text = PlayerPrefs.GetString (questMiddleKey);
 		QuestBottom.text = PlayerPrefs.GetString (questBottomKey);
 		targetTotalScore = PlayerPrefs.GetInt (targetTotalScoreKey, 100);
-		targerHighScore = PlayerPrefs.GetInt (targerHighScoreKey, 10);
+		targetHighScore = PlayerPrefs.GetInt (targetHighScoreKey, 10);
 
 	}
 
@@ -55,9 +55,9 @@ public class Questy : MonoBehaviour {
 		i=Random.Range(1,4);
 		PlayerPrefs.SetInt (iKey, i);
 		targetTotalScore = total + 100;
-		targerHighScore = high + 10;
+		targetHighScore = high + 10;
 		PlayerPrefs.SetInt (targetTotalScoreKey, targetTotalScore);
-		PlayerPrefs.SetInt (targerHighScoreKey, targerHighScore);
+		PlayerPrefs.SetInt (targetHighScoreKey, targetHighScore);
 
 	}
 
@@ -73,8 +73,8 @@ public class Questy : MonoBehaviour {
 			}
 		}
 		if (i == 2){
-			QuestTop.text = "reach " + targerHighScore + " highscore";
-			if (high > targerHighScore){
+			QuestTop.text = "reach " + targetHighScore + " highscore";
+			if (high > targetHighScore){
 				GenerateNewQuest();
 			}	
 		}
@@ -88,7 +88,7 @@ public class Questy : MonoBehaviour {
 				// storage.
 				PlayerPrefs.SetInt (levelKey, level);
 				PlayerPrefs.SetString (questTopKey, QuestTop.text);
-				PlayerPrefs.SetString (questModdleKey, QuestMiddle.text);
+				PlayerPrefs.SetString (questMiddleKey, QuestMiddle.text);
 				PlayerPrefs.SetString (questBottomKey, QuestBottom.text);
 				PlayerPrefs.Save ();
 			
