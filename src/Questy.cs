@@ -25,8 +25,8 @@ public class Questy : MonoBehaviour {
 	private int high = Boat.Highscore;
 	private int targetTotalScore;
 	private int targetHighScore;
-	private int i;
-	private string iKey = "i";
+	private int quest;
+	private string questKey = "i";
 	private string targetTotalScoreKey = "targetTotalScore";
 	private string targetHighScoreKey = "targetHighScore";
 
@@ -35,7 +35,7 @@ public class Questy : MonoBehaviour {
 	{
 		// The multiplier is read from the level key and defaults to 1 when nothing is saved.
 		multiplier = PlayerPrefs.GetInt (levelKey, 1);
-		i = PlayerPrefs.GetInt (iKey, 1);
+		quest = PlayerPrefs.GetInt (questKey, 1);
 		Xp = PlayerPrefs.GetInt (xpKey, 1);
 		// With no saved level, level keeps its current static value.
 		level = PlayerPrefs.GetInt (levelKey, level);
@@ -50,10 +50,10 @@ public class Questy : MonoBehaviour {
 
 	private void GenerateNewQuest()
 	{
-		// The integer overload of Random.Range excludes the upper bound, so i falls in 1..3, the
+		// The integer overload of Random.Range excludes the upper bound, so quest falls in 1..3, the
 		// quests handled in updateQuests. The targets lie ahead of the current scores.
-		i=Random.Range(1,4);
-		PlayerPrefs.SetInt (iKey, i);
+		quest=Random.Range(1,4);
+		PlayerPrefs.SetInt (questKey, quest);
 		targetTotalScore = total + 100;
 		targetHighScore = high + 10;
 		PlayerPrefs.SetInt (targetTotalScoreKey, targetTotalScore);
@@ -65,20 +65,20 @@ public class Questy : MonoBehaviour {
 	{
 		total = Boat.totalScore ;
 		high = Boat.Highscore;
-		if (i==1){
+		if (quest==1){
 			QuestTop.text = "reach " + targetTotalScore + " total score";
 			if (total>=targetTotalScore){
 				GenerateNewQuest();
 
 			}
 		}
-		if (i == 2){
+		if (quest == 2){
 			QuestTop.text = "reach " + targetHighScore + " highscore";
 			if (high > targetHighScore){
 				GenerateNewQuest();
 			}	
 		}
-		if (i==3) {
+		if (quest==3) {
 
 			PlayerPrefs.SetInt (xpKey, Xp);
 
