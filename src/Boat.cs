@@ -27,7 +27,7 @@ public class Boat : MonoBehaviour
     bool pauseIt;
     public Image Ipause;
     public Text pauseCounter;
-    bool mulitplierBoost;
+    bool multiplierBoost;
     public Text tScore;
     int score = 0;
     public static int Highscore=0;
@@ -87,7 +87,7 @@ public class Boat : MonoBehaviour
     int minute;
     int second;
     int day;
-    string postacKet = "postac";
+    string postacKey = "postac";
     string hourKey = "hour";
     string minuteKey = "minute";
     string secondKey = "second";
@@ -252,8 +252,8 @@ public class Boat : MonoBehaviour
         PlayerPrefs.SetInt(totalScoreKey, totalScore);
         coins = PlayerPrefs.GetInt(coinsKey);
         PlayerPrefs.SetInt(coinsKey, coins);
-        postac = PlayerPrefs.GetInt(postacKet);
-        PlayerPrefs.SetInt(postacKet, postac);
+        postac = PlayerPrefs.GetInt(postacKey);
+        PlayerPrefs.SetInt(postacKey, postac);
         tHighscore.text = "Highscore:" + Highscore;
         totalText.text = "Total:  " + totalScore;
         highscoreText.text = "Highscore:  " + Highscore;
@@ -568,7 +568,7 @@ public class Boat : MonoBehaviour
         started = false;
         animatorEnd.enabled = true;
         canvasEnd.enabled = true;
-        PlayerPrefs.SetInt(postacKet, postac);
+        PlayerPrefs.SetInt(postacKey, postac);
         PlayerPrefs.Save();
         PlayerPrefs.SetInt(highscoreKey, Highscore);
         PlayerPrefs.Save();
