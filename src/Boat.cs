@@ -477,7 +477,7 @@ public class Boat : MonoBehaviour
                     box.enabled = false;
                 }
                 else
-                Endx();
+                GameOver();
             }
             else if (postac == 3)
             {
@@ -487,11 +487,11 @@ public class Boat : MonoBehaviour
                     Instantiate(disapareParticle, other.transform.position, Quaternion.Euler(-90, 0, 0));
                 }
                 else
-                    Endx();
+                    GameOver();
             }
             else
             {
-                Endx();
+                GameOver();
             }
         }
         if (other.tag == "Rock")
@@ -512,11 +512,11 @@ public class Boat : MonoBehaviour
                     StartCoroutine(MageWait());
                 }
                 else
-                    Endx();
+                    GameOver();
             }
             else
             {
-                Endx();
+                GameOver();
             }
         }
         if (other.tag == "Boost")
@@ -542,7 +542,7 @@ public class Boat : MonoBehaviour
         rb.isKinematic = false;
 
     }
-    void Endx()
+    void GameOver()
     {
         audio.Pause();
         Shop.enabled = true;
